@@ -237,17 +237,17 @@ namespace MPstandbyHandlerGui
                 DataGridViewCell valueCell = null;
                 switch (prop.GuiElemtent)
                 {
-                    case JobProperty.GUI_Element.TEXTBOX:
+                    case JobProperty.GUI_Element.TEXT:
                         valueCell = new DataGridViewTextBoxCell();
                         valueCell.Value = prop.Value;
                         valueCell.ValueType = columnType;
                         break;
-                    case JobProperty.GUI_Element.COMBOBOX:
+                    case JobProperty.GUI_Element.COMBO:
                         valueCell = new DataGridViewComboBoxCell();
                         ((DataGridViewComboBoxCell)(valueCell)).Items.AddRange(availableValues);
                         ((DataGridViewComboBoxCell)(valueCell)).Value = prop.Value.ToString();
                         break;
-                    case JobProperty.GUI_Element.BUTTON:
+                    case JobProperty.GUI_Element.FILE:
                         valueCell = new DataGridViewButtonCell();
                         valueCell.Value = prop.Value;
                         valueCell.ValueType = columnType;

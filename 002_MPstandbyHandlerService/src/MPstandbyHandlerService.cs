@@ -339,7 +339,7 @@ namespace MPstandbyHandlerService
                 }
 
                 // Load jobs on resume from disk
-                List<Job> jobs = JobTools.Load(Job.USAGE.ON_RESUME);
+                List<Job> jobs = JobTools.Load(Job.USAGE.RESUME);
 
                 foreach (Job job in jobs)
                 {
@@ -417,8 +417,8 @@ namespace MPstandbyHandlerService
 
                 // Resume jobs are loaded here as well so that their suspend-time preparations run
                 // before any suspend job.
-                List<Job> jobs = JobTools.Load(Job.USAGE.ON_SUSPEND);
-                List<Job> jobsRemote = JobTools.Load(Job.USAGE.ON_RESUME);
+                List<Job> jobs = JobTools.Load(Job.USAGE.SUSPEND);
+                List<Job> jobsRemote = JobTools.Load(Job.USAGE.RESUME);
 
                 // execute preparation for remotejobs
                 foreach(Job job in jobsRemote)
