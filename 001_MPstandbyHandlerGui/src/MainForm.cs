@@ -283,6 +283,11 @@ namespace MPstandbyHandlerGui
         //update the datagrid values
         private void UpdateJobProperties()
         {
+            // Closing the window validates the grids, also before a job tab was ever shown.
+            if (currentDataGridView == null)
+            {
+                return;
+            }
             DataGridViewRowCollection rows = this.currentDataGridView.Rows;
 
             foreach (DataGridViewRow row in rows)
@@ -448,7 +453,11 @@ namespace MPstandbyHandlerGui
         //the MainForm is closing
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            ExitApp();
+            // Application.Exit in ExitApp raises this event again; ExitApp has run by then.
+            if (e.CloseReason != CloseReason.ApplicationExitCall)
+            {
+                ExitApp();
+            }
         }
 
         // handle data error
