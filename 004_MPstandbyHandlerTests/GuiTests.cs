@@ -164,12 +164,8 @@ namespace MPstandbyHandlerTests
         public void TestResumeRunsTheListedJobs()
         {
             string proof = Path.Combine(Path.GetTempPath(), "TestResumeRan.txt");
-            string script = Path.Combine(Path.GetTempPath(), "TestResume.sh");
-            File.Delete(proof);
-            File.WriteAllText(script, "#!/bin/sh\necho ran > " + proof + "\n");
-            System.Diagnostics.Process.Start("chmod", "+x " + script).WaitForExit();
             JobExternalCommandStart job = (JobExternalCommandStart)JobTools.GetJob("ExternalCommand", Job.USAGE.RESUME, 0);
-            job.Command = script;
+            job.Command = JobTests.ProofScript(proof);
             job.Timeout = 5;
             job.Save();
             Open();

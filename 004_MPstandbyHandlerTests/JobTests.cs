@@ -19,6 +19,11 @@ namespace MPstandbyHandlerTests
 
         public void Dispose()
         {
+            KillStandIns();
+        }
+
+        internal static void KillStandIns()
+        {
             foreach (Process process in Process.GetProcessesByName("MediaPortal").Concat(Process.GetProcessesByName("TVService")))
             {
                 process.Kill();
@@ -34,7 +39,17 @@ namespace MPstandbyHandlerTests
             return job;
         }
 
-        private static void StartStandIn(string name)
+        // A script that appends a line to the proof file, which is removed first
+        internal static string ProofScript(string proof)
+        {
+            string script = proof + ".sh";
+            File.Delete(proof);
+            File.WriteAllText(script, "#!/bin/sh\necho ran >> " + proof + "\n");
+            Process.Start("chmod", "+x " + script).WaitForExit();
+            return script;
+        }
+
+        internal static void StartStandIn(string name)
         {
             Process.Start(Path.Combine(StubsBin, name));
             for (int i = 0; i < 50 && !Tools.IsProcessRunning(name); i++)
@@ -47,12 +62,8 @@ namespace MPstandbyHandlerTests
         public void ExternalCommandRunsAScriptAndNeedsARebootForAMissingCommand()
         {
             string proof = Path.Combine(Path.GetTempPath(), "ExternalCommandRan.txt");
-            string script = Path.Combine(Path.GetTempPath(), "ExternalCommand.sh");
-            File.Delete(proof);
-            File.WriteAllText(script, "#!/bin/sh\necho ran > " + proof + "\n");
-            Process.Start("chmod", "+x " + script).WaitForExit();
             JobExternalCommandStart job = Create<JobExternalCommandStart>("ExternalCommand");
-            job.Command = script;
+            job.Command = ProofScript(proof);
             job.Run(false);
             Assert.True(File.Exists(proof));
             Assert.False(job.RebootNeeded);
