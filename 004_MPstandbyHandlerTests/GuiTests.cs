@@ -12,18 +12,13 @@ namespace MPstandbyHandlerTests
 {
     public class GuiTests : IDisposable
     {
-        private static readonly string JobsDir = CommonSettings.AppDataPath + "\\Jobs";
-
         private MainForm form;
 
         public GuiTests()
         {
             // Windows always has the Run key; Mono's registry has it once it is created
             Registry.CurrentUser.CreateSubKey(Tools.RK_RUN).Close();
-            if (Directory.Exists(JobsDir))
-            {
-                Directory.Delete(JobsDir, true);
-            }
+            UtilsTests.RemoveJobsDir();
         }
 
         public void Dispose()
@@ -67,7 +62,7 @@ namespace MPstandbyHandlerTests
 
         private string[] JobFiles()
         {
-            return Directory.Exists(JobsDir) ? Directory.GetFiles(JobsDir).Select(Path.GetFileName).OrderBy(f => f).ToArray() : new string[0];
+            return Directory.Exists(UtilsTests.JobsDir) ? Directory.GetFiles(UtilsTests.JobsDir).Select(Path.GetFileName).OrderBy(f => f).ToArray() : new string[0];
         }
 
         [Fact]

@@ -13,7 +13,6 @@ namespace MPstandbyHandlerTests
 {
     public class ServiceTests : IDisposable
     {
-        private static readonly string JobsDir = CommonSettings.AppDataPath + "\\Jobs";
         private static readonly string Proof = Path.Combine(Path.GetTempPath(), "ServiceJobRan.txt");
 
         private class Service : MpshService
@@ -29,10 +28,7 @@ namespace MPstandbyHandlerTests
 
         public ServiceTests()
         {
-            if (Directory.Exists(JobsDir))
-            {
-                Directory.Delete(JobsDir, true);
-            }
+            UtilsTests.RemoveJobsDir();
             CommonSettings.ShowSplashscreen = false;
             CommonSettings.CheckSuspendState = true;
         }

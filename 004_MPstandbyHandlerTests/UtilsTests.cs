@@ -11,9 +11,14 @@ namespace MPstandbyHandlerTests
 {
     public class UtilsTests
     {
-        private static readonly string JobsDir = CommonSettings.AppDataPath + "\\Jobs";
+        internal static readonly string JobsDir = CommonSettings.AppDataPath + "\\Jobs";
 
         public UtilsTests()
+        {
+            RemoveJobsDir();
+        }
+
+        internal static void RemoveJobsDir()
         {
             if (Directory.Exists(JobsDir))
             {
