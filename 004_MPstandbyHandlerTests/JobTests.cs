@@ -130,6 +130,7 @@ namespace MPstandbyHandlerTests
         public void NetworkCheckNeedsARebootOnlyForAnInterfaceThatIsNotThere()
         {
             JobNetworkCheck up = Create<JobNetworkCheck>("NetworkCheck");
+            Assert.Equal(NetworkInterface.GetAllNetworkInterfaces().Single(n => n.NetworkInterfaceType == NetworkInterfaceType.Loopback).Name, up.NetworkInterface);
             up.NetworkInterface = NetworkInterface.GetAllNetworkInterfaces().First(n => n.OperationalStatus == OperationalStatus.Up).Name;
             up.PingHostname = "127.0.0.1";
             up.Run(false);

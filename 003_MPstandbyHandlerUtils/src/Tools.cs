@@ -240,9 +240,14 @@ namespace MPstandbyHandlerUtils
         {
             NetworkInterface[] interfaces;
             interfaces = NetworkInterface.GetAllNetworkInterfaces();
-            // Indexes the full interface array by the loopback index, so it relies on that index
-            // being a valid position in the array returned here.
-            return interfaces[NetworkInterface.LoopbackInterfaceIndex].Name;
+            for (int i = 0; i < interfaces.Length; i++)
+            {
+                if (interfaces[i].NetworkInterfaceType == NetworkInterfaceType.Loopback)
+                {
+                    return interfaces[i].Name;
+                }
+            }
+            return null;
         }
 
         /// <summary>
