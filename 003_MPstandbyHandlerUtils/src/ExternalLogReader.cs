@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Threading;
 
@@ -26,10 +25,6 @@ namespace MPstandbyHandlerUtils
         /// <param name="logFile">Logfile to follow</param>
         public ExternalLogReader(GuiLogHandler.SendMessage sendMessage, string logFile)
         {
-            if (sendMessage == null || logFile == null)
-            {
-                throw new ArgumentException("sendMessage or logFile can't be null");
-            }
             this.sendMessage = sendMessage;
             this.logFile = logFile;
         }
