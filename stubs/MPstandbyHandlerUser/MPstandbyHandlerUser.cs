@@ -1,6 +1,7 @@
 // STAND-IN: a small replacement for the user-session program MPstandbyHandlerUser, which is not in
 // this code. It listens on 127.0.0.1:15677 for the service's RemoteClient, shows splash texts on its
-// console and runs the jobs it is sent, answering each line with 0 (identified) or 1 (not).
+// console and runs the jobs it is sent, answering each line with 0 (identified) or 1 (not). Before
+// each job it reads the flags the service records at suspend, from the service's Flags-Service.xml.
 using System;
 using System.IO;
 using System.Net;
@@ -31,6 +32,7 @@ namespace MPstandbyHandlerUser
         public static void Main()
         {
             Logger.AddLogHandler(new ConsoleLogHandler());
+            Flags.Filename = "Flags-Service.xml";
             TcpListener listener = new TcpListener(IPAddress.Parse("127.0.0.1"), 15677);
             listener.Start();
             Logger.Info("MPstandbyHandlerUser - Listening on 127.0.0.1:15677");
@@ -91,6 +93,8 @@ namespace MPstandbyHandlerUser
             try
             {
                 Logger.Info("MPstandbyHandlerUser - Running job " + value);
+                // The service may have recorded new flags at a suspend since the last job
+                Flags.InitialLoading();
                 job.Run(false);
             }
             catch (Exception e)
