@@ -64,7 +64,7 @@ namespace MPstandbyHandlerTests
             }
         }
 
-        // The user process: JOB lines are answered with 9 (ignored) and 0, anything else with 1
+        // The user process: JOB lines are answered with 9 (ignored) and 0, QUIT closes the connection, anything else gets 1
         private void Listen()
         {
             listener = new TcpListener(IPAddress.Loopback, 15677);
@@ -83,6 +83,7 @@ namespace MPstandbyHandlerTests
                             while ((line = reader.ReadLine()) != null)
                             {
                                 lock (received) received.Add(line);
+                                if (line.StartsWith("QUIT==")) break;
                                 byte[] reply = line.StartsWith("JOB==") ? new byte[] { 9, 0 } : new byte[] { 1 };
                                 stream.Write(reply, 0, reply.Length);
                             }
@@ -150,6 +151,11 @@ namespace MPstandbyHandlerTests
             RemoteClient client = new RemoteClient();
             Assert.True(client.Send(Flags.REMOTE_ACTION_RUNJOB, "RESUME_000_MediaportalStop"));
             Assert.False(client.Send(Flags.REMOTE_ACTION_SHOWSPLASH, "Running"));
+            bool quit = true;
+            Thread send = new Thread(() => quit = client.Send("QUIT", "")) { IsBackground = true };
+            send.Start();
+            Assert.True(send.Join(5000));
+            Assert.False(quit);
             client.Disconnect();
         }
     }

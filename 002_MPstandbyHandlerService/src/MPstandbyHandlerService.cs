@@ -25,8 +25,8 @@ namespace MPstandbyHandlerService
         }
 
         /// <summary>
-        /// Every call replaces tcpClient and netStream; any failure is logged and reported as false
-        /// instead of thrown.
+        /// Every call replaces tcpClient and netStream; any failure is logged, closes the new client
+        /// and is reported as false instead of thrown.
         /// </summary>
         public bool Connect()
         {
@@ -41,6 +41,7 @@ namespace MPstandbyHandlerService
             catch (Exception e)
             {
                 Logger.Debug("RemoteClient - Unable to connect: " + e.Message);
+                Disconnect();
             }
             return result;
         }
@@ -113,8 +114,9 @@ namespace MPstandbyHandlerService
                 while (true)
                 {
                     // Reply bytes are handled only once they are available; until a byte arrives
-                    // the loop polls without sleeping or timing out, and it ends only on a reply
-                    // or when tcpClient reports it is no longer connected.
+                    // the loop polls without sleeping or timing out, and it ends only on a reply,
+                    // when tcpClient reports it is no longer connected, or when the user process
+                    // has closed the connection (readable with no bytes available).
                     if (tcpClient.Available > 0)
                     {
                         // Each reply is a single byte: 9 is skipped and reading goes on, 0 means
@@ -145,7 +147,7 @@ namespace MPstandbyHandlerService
                         result = false;
                         break;
                     }
-                    if (!tcpClient.Connected)
+                    if (!tcpClient.Connected || (tcpClient.Client.Poll(0, SelectMode.SelectRead) && tcpClient.Available == 0))
                     {
                         break;
                     }
@@ -526,6 +528,8 @@ namespace MPstandbyHandlerService
             key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Services\" + MpshService.SERVICE_NAME, true);
             if (key != null && key.GetValue("Type") != null)
                 key.SetValue("Type", ((int)key.GetValue("Type") | 0x0100)); // 0x0100 = interactive
+            if (key != null)
+                key.Close();
         }
     }
 }
