@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -81,6 +82,8 @@ namespace MPstandbyHandlerTests
             Click("resumeRemoveBtn");
             list.SelectedIndex = 0;
             DataGridView grid = Find<DataGridView>("resumeDataGridView");
+            // Windows reports a click on a column header as a CellClick with row index -1
+            typeof(MainForm).GetMethod("resumeDataGridView_CellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { grid, new DataGridViewCellEventArgs(1, -1) });
             grid.Focus();
             grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == JobTimebased.TIMEOUT_KEY).Cells[1].Value = 7;
             Find<Button>("okBtn").Focus();
@@ -124,7 +127,10 @@ namespace MPstandbyHandlerTests
         {
             JobTools.GetJob("NetworkCheck", Job.USAGE.RESUME, 0).Save();
             Open();
+            SelectTab("suspendTab");
+            AddJob("suspend", "ExternalCommand");
             SelectTab("resumeTab");
+            Click("resumeDownBtn");
             Find<ListBox>("resumeJobListBox").SelectedIndex = 0;
             Click("resumeRemoveBtn");
             AddJob("resume", "TVServiceStop");

@@ -732,7 +732,7 @@ namespace MPstandbyHandlerGui
             this.Location = global::MPstandbyHandlerGui.Properties.Settings.Default.MainFormLocation;
             this.MinimumSize = new System.Drawing.Size(650, 460);
             this.Name = "MainForm";
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "MPstandbyHandler";
             this.Load += new System.EventHandler(this.MainForm_Load);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainForm_FormClosing);

@@ -561,11 +561,12 @@ namespace MPstandbyHandlerGui
             object selected = currentJobListBox.SelectedItem;
             if (selected == null)
             {
+                currentJob = null;
                 return;
             }
 
             // On switching tabs, currentJob follows that tab's selection. If nothing is selected
-            // there, currentJob keeps the job from the other tab.
+            // there, currentJob is null, so no job of the other tab is moved or edited.
             currentJob = (Job)selected;
         }
 
@@ -624,7 +625,8 @@ namespace MPstandbyHandlerGui
         /// </summary>
         private void resumeDataGridView_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (sender is DataGridView)
+            // A click on a header has row or column index -1, which holds no cell.
+            if (sender is DataGridView && e.RowIndex >= 0 && e.ColumnIndex >= 0)
             {
                 DataGridViewCell cell = ((DataGridView)sender)[e.ColumnIndex, e.RowIndex];
                 if (cell is DataGridViewButtonCell)
