@@ -4,7 +4,6 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using Microsoft.Win32;
 using MPstandbyHandlerGui;
 using MPstandbyHandlerUtils;
 using Xunit;
@@ -17,8 +16,6 @@ namespace MPstandbyHandlerTests
 
         public GuiTests()
         {
-            // Windows always has the Run key; Mono's registry has it once it is created
-            Registry.CurrentUser.CreateSubKey(Tools.RK_RUN).Close();
             UtilsTests.RemoveJobsDir();
         }
 
@@ -99,7 +96,10 @@ namespace MPstandbyHandlerTests
         [Fact]
         public void CommonSettingsAndAutostartAreSavedOnOk()
         {
+            File.Delete(CommonSettings.AppDataPath + "\\MPstandbyHandlerUtils.xml");
+            CommonSettings.InitialLoading();
             Open();
+            Assert.True(Find<CheckBox>("checkSuspendStateCheckBox").Checked);
             Find<TextBox>("mediaportalExeTextBox").Text = "/opt/MediaPortal";
             Find<CheckBox>("splashCheckBox").Checked = true;
             Find<CheckBox>("checkSuspendStateCheckBox").Checked = false;

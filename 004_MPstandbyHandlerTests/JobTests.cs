@@ -80,6 +80,8 @@ namespace MPstandbyHandlerTests
             CommonSettings.MediaportalExecutable = Path.Combine(StubsBin, "MediaPortal");
             JobMediaportalStart job = Create<JobMediaportalStart>("MediaportalStart");
             job.SetFocus = false;
+            File.WriteAllText(CommonSettings.AppDataPath + "\\" + Flags.Filename, "<Flags>");
+            Flags.InitialLoading();
             job.PreparationsOnSuspend();
             Assert.False(Flags.MediaportalRunning);
             job.Run(false);
@@ -140,6 +142,12 @@ namespace MPstandbyHandlerTests
             missing.NetworkInterface = "nonexistent0";
             missing.Run(false);
             Assert.True(missing.RebootNeeded);
+
+            JobNetworkCheck skipped = Create<JobNetworkCheck>("NetworkCheck");
+            skipped.NetworkInterface = "nonexistent0";
+            skipped.Timeout = 0;
+            skipped.Run(false);
+            Assert.False(skipped.RebootNeeded);
         }
     }
 }

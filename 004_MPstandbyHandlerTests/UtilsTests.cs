@@ -46,6 +46,9 @@ namespace MPstandbyHandlerTests
             Assert.True(jobs[0].RebootAllowed);
             Assert.Equal("/bin/true", ((JobExternalCommandStart)jobs[1]).Command);
             Assert.Equal(4, ((JobExternalCommandStart)jobs[1]).Delay);
+            string file = JobsDir + "\\SUSPEND_000_NetworkCheck.xml";
+            File.WriteAllText(file, File.ReadAllText(file).Replace(">localhost<", "><"));
+            Assert.Equal("", ((JobNetworkCheck)JobTools.Load(Job.USAGE.SUSPEND)[0]).PingHostname);
             Assert.Empty(JobTools.Load(Job.USAGE.RESUME));
         }
 

@@ -87,9 +87,12 @@ namespace MPstandbyHandlerUtils
             get 
             {
                 bool check = true;
-                // When TryParse fails it sets check to false, so a missing key reads as false and
-                // not as the true set above.
-                Boolean.TryParse(LoadElement(CHECK_SUSPEND_STATE_KEY), out check);  
+                // When TryParse fails it sets check to false, so a missing key is set back to the
+                // default true here.
+                if (!Boolean.TryParse(LoadElement(CHECK_SUSPEND_STATE_KEY), out check))
+                {
+                    check = true;
+                }
                 return check;
             }
             set { CreateElement(CHECK_SUSPEND_STATE_KEY, value.ToString()); }
@@ -152,7 +155,8 @@ namespace MPstandbyHandlerUtils
             catch (Exception e)
             {
                 // A failed load is only logged, leaving doc empty or partly filled; LoadElement
-                // then throws because there is no root element.
+                // and CreateElement then load the file again, and LoadElement throws if there is
+                // still no root element.
                 Logger.Warn("Settings Load - Error loading settings " + e.Message);
             }
             finally
@@ -186,9 +190,14 @@ namespace MPstandbyHandlerUtils
                 throw new ArgumentException("key or value can't be null");
             }
 
-            if (doc == null)
+            if (doc == null || doc.DocumentElement == null)
             {
                 InitialLoading();
+            }
+            // A file that still can't be loaded gets a new root element, which Save writes over it.
+            if (doc.DocumentElement == null)
+            {
+                doc.AppendChild(doc.CreateElement(COMMON_SETTINGS_ELEMENT));
             }
 
             // if key exists, just modify and return
@@ -204,8 +213,6 @@ namespace MPstandbyHandlerUtils
             //....else create new element
             XmlElement setting = doc.CreateElement(key);
             setting.InnerText = value;
-            // A corrupt file leaves DocumentElement null, so this line throws a
-            // NullReferenceException.
             doc.DocumentElement.AppendChild(setting);
         }
         
@@ -222,7 +229,7 @@ namespace MPstandbyHandlerUtils
                 return "";
             }
 
-            if (doc == null)
+            if (doc == null || doc.DocumentElement == null)
             {
                 InitialLoading();
             }
@@ -248,7 +255,7 @@ namespace MPstandbyHandlerUtils
         /// <summary>
         /// Save settings to file
         /// </summary>
-        /// <exception cref="Exception">If settings are not initialized</exception>
+        /// <exception cref="Exception">If settings are not initialized or can't be written</exception>
         public static void Save()
         {
             if (doc == null)
@@ -278,6 +285,7 @@ namespace MPstandbyHandlerUtils
             catch (Exception e)
             {
                 Logger.Warn("Settings Save - Error saving settings " + e.Message);
+                throw;
             }
             finally
             {

@@ -140,7 +140,7 @@ namespace MPstandbyHandlerUtils
             catch (Exception ex)
             {
                 // If loading fails, doc is still a new, empty document with no root element.
-                // LoadElement then throws "corrupted".
+                // LoadElement then throws "corrupted", and CreateElement adds a new root.
                 Logger.Warn("Flags Load - Error loading flags " + ex.Message);
             }
             finally
@@ -174,6 +174,11 @@ namespace MPstandbyHandlerUtils
             if (doc == null)
             {
                 InitialLoading();
+            }
+            // A file that could not be loaded gets a new root element, which Save writes over it.
+            if (doc.DocumentElement == null)
+            {
+                doc.AppendChild(doc.CreateElement(COMMON_FLAGS_ELEMENT));
             }
 
             // Elements are matched by name, and only the first match is updated. Anything else

@@ -361,6 +361,7 @@ namespace MPstandbyHandlerUtils
         /// Loads a job file an sets the according values
         /// </summary>
         /// <param name="file">absolute path to the job file</param>
+        /// <exception cref="Exception">If the job file can't be read</exception>
         public void Load(String file)
         {
             if (file == null)
@@ -371,8 +372,8 @@ namespace MPstandbyHandlerUtils
             try
             {
                 txtXmlR = new XmlTextReader(file);
-                // The file must start with the JobProperties element; otherwise this throws and
-                // the job keeps its constructor defaults.
+                // The file must start with the JobProperties element; otherwise this throws, and
+                // so does Load.
                 txtXmlR.ReadStartElement(JOB_PROPERTIES_ELEMENT);
                 String currentProp = null;
                 String currentCode = null;
@@ -393,10 +394,11 @@ namespace MPstandbyHandlerUtils
                             currentProp = txtXmlR.Name;                            
                             currentCode = txtXmlR.GetAttribute(JOB_PROPERTIES_ATTRIBUT_TYPECODE);
                             currentReadOnly = txtXmlR.GetAttribute(JOB_PROPERTIES_ATTRIBUT_READONLY);
+                            value = "";
                             break;
                         case XmlNodeType.Text:
-                            // value is not cleared after use, so an element without text content
-                            // reuses the text of the previous element.
+                            // value is cleared at each element, so an element without text content
+                            // reads as empty.
                             value = txtXmlR.Value;                            
                             break;
                         case XmlNodeType.EndElement:
@@ -429,6 +431,7 @@ namespace MPstandbyHandlerUtils
             catch (Exception e)
             {
                 Logger.Warn("Job Load - Error loading job file " + e.Message);
+                throw;
             }
             finally
             {
@@ -452,6 +455,7 @@ namespace MPstandbyHandlerUtils
         /// <summary>
         /// Saves the job to the jobs directory. Existing files will be overwritten without further notice.
         /// </summary>
+        /// <exception cref="Exception">If the job file can't be written</exception>
         public void Save()
         {
             // Created on demand so the first Save works on a fresh install.
@@ -487,7 +491,7 @@ namespace MPstandbyHandlerUtils
                     else
                     {
                         // A property whose value is null makes this throw and stops writing,
-                        // leaving an incomplete file.
+                        // leaving an incomplete file, and Save throws.
                         txtXmlW.WriteString(value.Value.ToString());
                     }
                     txtXmlW.WriteEndElement();
@@ -498,6 +502,7 @@ namespace MPstandbyHandlerUtils
             catch (Exception e)
             {
                 Logger.Warn("Job Save - Error saving job " + e.Message);
+                throw;
             }
             finally
             {

@@ -108,8 +108,7 @@ namespace MPstandbyHandlerUtils
 
             bool stable = false;
             bool pingsuc = false;
-            // A Timeout of 0 skips the check, but stable stays false, so a reboot is still
-            // requested when it is allowed.
+            // A Timeout of 0 skips the check, and with it the reboot.
             if (Timeout > 0)
             {
                 Logger.Info("NetworkCheck - Waiting " + Timeout + "s for network interface " + NetworkInterface);
@@ -147,7 +146,7 @@ namespace MPstandbyHandlerUtils
             }
 
             // if connection failed try a reboot
-            if (!stable && RebootAllowed)
+            if (Timeout > 0 && !stable && RebootAllowed)
             {
                 Logger.Info("NetworkCheck - Reboot needed");
                 this.rebootNeeded = true;

@@ -98,16 +98,14 @@ namespace MPstandbyHandlerUtils
         /// Check if the given object equals the current <c>JobProperty</c>.
         /// </summary>
         /// <param name="obj">The object ot compare.</param>
-        /// <returns>True if objects are equal, false otherwise.</returns>
-        /// <exception cref="System.NullReferenceException">If the object is <c>null</c>.</exception>
+        /// <returns>True if objects are equal, false otherwise, also for <c>null</c>.</returns>
         /// <remarks>
         /// The <i>equals</i> method only takes the assigned <i>value</i> and the <i>typecode</i> into consideration.
         /// </remarks>
         public override bool Equals(Object obj)
         {
-            // Equality is decided by the hash alone, so two properties whose hashes collide
-            // compare equal, and a null obj throws.
-            return this.GetHashCode() == obj.GetHashCode();
+            JobProperty other = obj as JobProperty;
+            return other != null && Object.Equals(this.value, other.value) && this.typeCode == other.typeCode;
         }
 
         /// <summary>
@@ -121,9 +119,9 @@ namespace MPstandbyHandlerUtils
         {
             int seed = 7;
             int result = 1;
-            // A null value throws here. For example, an int value 5 of TypeCode.Int32 (9) gives 7
+            // A null value counts as 0. For example, an int value 5 of TypeCode.Int32 (9) gives 7
             // * (7 * 1 + 5) + 9 = 93.
-            result = seed * result + value.GetHashCode();
+            result = seed * result + (value == null ? 0 : value.GetHashCode());
             result = seed * result + typeCode.GetHashCode();
             return result;
         }

@@ -110,40 +110,47 @@ namespace MPstandbyHandlerUtils
                     // Both checks test the full path as a substring. A file is used only if it
                     // contains the usage name, and it is loaded once for each job name it
                     // contains.
-                    if (file.Contains(usage.ToString("G")))
+                    try
                     {
-                        if (file.Contains("MediaportalStart")) //must be the same check as in Job
+                        if (file.Contains(usage.ToString("G")))
                         {
-                            jobs.Add(new JobMediaportalStart(file));
-                        }
-                        if (file.Contains("MediaportalStop")) //must be the same check as in Job
-                        {
-                            jobs.Add(new JobMediaportalStop(file));
-                        }
-                        if (file.Contains(JobTVServiceStart.NAME)) //must be the same check as in Job
-                        {
-                            jobs.Add(new JobTVServiceStart(file));
-                        }
-                        if (file.Contains("TVServiceStop")) //must be the same check as in Job
-                        {
-                            jobs.Add(new JobTVServiceStop(file));
-                        }
-                        if (file.Contains("NetworkCheck")) //must be the same check as in Job
-                        {
-                            jobs.Add(new JobNetworkCheck(file));
-                        }
-                        if (file.Contains("ExternalCommand")) //must be the same check as in Job
-                        {
-                            jobs.Add(new JobExternalCommandStart(file));
-                        }
-                        if (file.Contains(JobHardwareDeviceRestart.NAME)) //must be the same check as in Job
-                        {
-                            jobs.Add(new JobHardwareDeviceRestart(file));
+                            if (file.Contains("MediaportalStart")) //must be the same check as in Job
+                            {
+                                jobs.Add(new JobMediaportalStart(file));
+                            }
+                            if (file.Contains("MediaportalStop")) //must be the same check as in Job
+                            {
+                                jobs.Add(new JobMediaportalStop(file));
+                            }
+                            if (file.Contains(JobTVServiceStart.NAME)) //must be the same check as in Job
+                            {
+                                jobs.Add(new JobTVServiceStart(file));
+                            }
+                            if (file.Contains("TVServiceStop")) //must be the same check as in Job
+                            {
+                                jobs.Add(new JobTVServiceStop(file));
+                            }
+                            if (file.Contains("NetworkCheck")) //must be the same check as in Job
+                            {
+                                jobs.Add(new JobNetworkCheck(file));
+                            }
+                            if (file.Contains("ExternalCommand")) //must be the same check as in Job
+                            {
+                                jobs.Add(new JobExternalCommandStart(file));
+                            }
+                            if (file.Contains(JobHardwareDeviceRestart.NAME)) //must be the same check as in Job
+                            {
+                                jobs.Add(new JobHardwareDeviceRestart(file));
+                            }
                         }
                     }
+                    catch (Exception ex)
+                    {
+                        // A job that can't be loaded is left out; the other jobs still load.
+                        Logger.Warn("JobTools - Error loading job " + file + ": " + ex.Message);
+                    }
                 }
-                // Sorting uses Job's own comparison. If an earlier step throws, the jobs added so
-                // far are returned unsorted.
+                // Sorting uses Job's own comparison.
                 jobs.Sort(); //sort by order (ASC)
             }
             catch (Exception ex)

@@ -197,6 +197,7 @@ namespace MPstandbyHandlerUtils
             // A 32-byte payload with a 1000 ms timeout; an unresolvable host name makes Send
             // throw, which is not caught here.
             PingReply reply = pinger.Send(host, timeout, buffer, pingOptions);
+            pinger.Dispose();
             bool retVal = false;
             if (reply.Status == IPStatus.Success)
             {
@@ -307,8 +308,8 @@ namespace MPstandbyHandlerUtils
             {
                 nif = GetNetworkInterface(nifName);
                 // nif comes from a fresh lookup, so an interface that disappears during the wait
-                // makes this a null dereference that is not caught here.
-                if (nif.OperationalStatus == OperationalStatus.Up)
+                // is null and counts as not up.
+                if (nif != null && nif.OperationalStatus == OperationalStatus.Up)
                 {
                     retVal = true;
                     break;
@@ -370,6 +371,7 @@ namespace MPstandbyHandlerUtils
                 // Whether the command finished in time is not checked; true means only that it was
                 // started.
                 proc.WaitForExit(timeout * 1000);
+                proc.Close();
             }
             catch (Exception e)
             {
@@ -404,9 +406,11 @@ namespace MPstandbyHandlerUtils
                 proc.WaitForInputIdle(timeout * 1000);
                 if (proc.HasExited)
                 {
+                    proc.Close();
                     Logger.Warn("Process Start - Unable to start " + processName + " within " + timeout + "s");
                     return false;
                 }
+                proc.Close();
             }
             catch (Exception e)
             {
@@ -688,9 +692,9 @@ namespace MPstandbyHandlerUtils
         /// <param name="start">true to start the app with Windows and false to end autostarting</param>
         public static void StartWithWindows(string appName, string exePath, bool start)
         {
-            // Writes under HKCU, so autostart applies only to the current user; OpenSubKey returns
-            // null if the key is absent, and that is not handled here.
-            RegistryKey rkApp = Registry.CurrentUser.OpenSubKey(RK_RUN, true);
+            // Writes under HKCU, so autostart applies only to the current user; CreateSubKey opens
+            // the key for writing, and creates it if it is absent.
+            RegistryKey rkApp = Registry.CurrentUser.CreateSubKey(RK_RUN);
             if (start)
             {
                 rkApp.SetValue(appName, exePath);
@@ -701,6 +705,7 @@ namespace MPstandbyHandlerUtils
                 // is harmless.
                 rkApp.DeleteValue(appName, false);
             }
+            rkApp.Close();
         }
 
         /// <summary>
@@ -710,9 +715,11 @@ namespace MPstandbyHandlerUtils
         /// <returns>true if the app is set to autostart</returns>
         public static bool CheckStartWithWindows(string appName)
         {
-            RegistryKey rkApp = Registry.CurrentUser.OpenSubKey(RK_RUN, false);
-            if (rkApp.GetValue(appName) != null)
-                return true;
+            using (RegistryKey rkApp = Registry.CurrentUser.OpenSubKey(RK_RUN, false))
+            {
+                if (rkApp.GetValue(appName) != null)
+                    return true;
+            }
             return false;
         }
 
