@@ -62,7 +62,7 @@ namespace MPstandbyHandlerUtils
         /// <summary>
         /// The directory used for storing the job files
         /// </summary>
-        protected String jobDir = CommonSettings.AppDataPath + "\\Jobs";
+        protected String jobDir = CommonSettings.AppDataPath + JOBS_PATH;
 
         /// <summary>
         /// list of properties

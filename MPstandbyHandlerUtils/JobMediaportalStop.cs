@@ -73,14 +73,13 @@ namespace MPstandbyHandlerUtils
                 Logger.Info("MediaportalStop - Delaying for " + Delay + "s");
                 Tools.Xsleep(Delay);
             }
-            String process = "MediaPortal";
+            String process = CommonSettings.MEDIAPORTAL_PROCESS_NAME;
             bool retVal = true;
             if (!KillImmediately)
             {
                 // A polite close is tried first; only if it fails is the process killed, each step
                 // with the full timeout.
-                bool retVal1 = Tools.ProcessStop(process, Timeout, false);
-                if (!retVal1)
+                if (!Tools.ProcessStop(process, Timeout, false))
                 {
                     retVal = Tools.ProcessStop(process, Timeout, true);
                 }

@@ -52,7 +52,7 @@ namespace MPstandbyHandlerUtils
         {
             // This records whether the TVService process is running as the machine suspends. Run
             // reads the flag after wake-up.
-            bool running = Tools.IsProcessRunning("TVService");
+            bool running = Tools.IsProcessRunning(CommonSettings.TVSERVICE_PROCESS_NAME);
             Flags.TvServiceRunning = running;
             Logger.Info("TVServiceStart - Setting TVService run flag to " + running);
         }

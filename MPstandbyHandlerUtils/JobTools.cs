@@ -20,12 +20,12 @@ namespace MPstandbyHandlerUtils
             // These names must match the branches in GetJob and the name checks in Load, or a
             // listed job can't be built or loaded.
             List<string> tmp = new List<string>();
-            tmp.Add("MediaportalStart");
-            tmp.Add("MediaportalStop");
+            tmp.Add(JobMediaportalStart.NAME);
+            tmp.Add(JobMediaportalStop.NAME);
             tmp.Add(JobTVServiceStart.NAME);
-            tmp.Add("TVServiceStop");
-            tmp.Add("NetworkCheck");
-            tmp.Add("ExternalCommand");
+            tmp.Add(JobTVServiceStop.NAME);
+            tmp.Add(JobNetworkCheck.NAME);
+            tmp.Add(JobExternalCommandStart.NAME);
             tmp.Add(JobHardwareDeviceRestart.NAME);
 
             return tmp.ToArray();
@@ -49,11 +49,11 @@ namespace MPstandbyHandlerUtils
             // If no branch matches, tmp stays null.
             Job tmp = null;
 
-            if (name == "MediaportalStart")
+            if (name == JobMediaportalStart.NAME)
             {
                 tmp = new JobMediaportalStart();
             }
-            if (name == "MediaportalStop")
+            if (name == JobMediaportalStop.NAME)
             {
                 tmp = new JobMediaportalStop();
             }
@@ -61,15 +61,15 @@ namespace MPstandbyHandlerUtils
             {
                 tmp = new JobTVServiceStart();
             }
-            if (name == "TVServiceStop")
+            if (name == JobTVServiceStop.NAME)
             {
                 tmp = new JobTVServiceStop();
             }
-            if (name == "NetworkCheck")
+            if (name == JobNetworkCheck.NAME)
             {
                 tmp = new JobNetworkCheck();
             }
-            if (name == "ExternalCommand")
+            if (name == JobExternalCommandStart.NAME)
             {
                 tmp = new JobExternalCommandStart();
             }
@@ -92,7 +92,7 @@ namespace MPstandbyHandlerUtils
         public static List<Job> Load(Job.USAGE usage)
         {
             List<Job> jobs = new List<Job>();
-            string path = CommonSettings.AppDataPath + "\\Jobs";
+            string path = CommonSettings.AppDataPath + Job.JOBS_PATH;
             // A missing directory is not an error: the result is an empty list.
             if (!Directory.Exists(path))
             {
@@ -114,11 +114,11 @@ namespace MPstandbyHandlerUtils
                     {
                         if (file.Contains(usage.ToString("G")))
                         {
-                            if (file.Contains("MediaportalStart")) //must be the same check as in Job
+                            if (file.Contains(JobMediaportalStart.NAME)) //must be the same check as in Job
                             {
                                 jobs.Add(new JobMediaportalStart(file));
                             }
-                            if (file.Contains("MediaportalStop")) //must be the same check as in Job
+                            if (file.Contains(JobMediaportalStop.NAME)) //must be the same check as in Job
                             {
                                 jobs.Add(new JobMediaportalStop(file));
                             }
@@ -126,15 +126,15 @@ namespace MPstandbyHandlerUtils
                             {
                                 jobs.Add(new JobTVServiceStart(file));
                             }
-                            if (file.Contains("TVServiceStop")) //must be the same check as in Job
+                            if (file.Contains(JobTVServiceStop.NAME)) //must be the same check as in Job
                             {
                                 jobs.Add(new JobTVServiceStop(file));
                             }
-                            if (file.Contains("NetworkCheck")) //must be the same check as in Job
+                            if (file.Contains(JobNetworkCheck.NAME)) //must be the same check as in Job
                             {
                                 jobs.Add(new JobNetworkCheck(file));
                             }
-                            if (file.Contains("ExternalCommand")) //must be the same check as in Job
+                            if (file.Contains(JobExternalCommandStart.NAME)) //must be the same check as in Job
                             {
                                 jobs.Add(new JobExternalCommandStart(file));
                             }
@@ -168,7 +168,7 @@ namespace MPstandbyHandlerUtils
         /// <param name="usage">Usage type of the jobs to remove</param>
         public static void RemoveJobs(Job.USAGE usage)
         {
-            string path = CommonSettings.AppDataPath + "\\\\Jobs";
+            string path = CommonSettings.AppDataPath + Job.JOBS_PATH;
             try
             {
                 // Here only files whose names start with the usage name are matched, while Load
