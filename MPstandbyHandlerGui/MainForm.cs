@@ -47,8 +47,8 @@ namespace MPstandbyHandlerGui
             FileLogHandler fileLogHandler = new FileLogHandler(guiLogFile);
             GuiLogHandler guiLogHandler = new GuiLogHandler(AppendGuiLogThreadSafe);
             Logger.ReportLevel = CommonSettings.LogLevel;
-            Logger.Info("Version 2.0.0.9");
-            this.versionLbl.Text = "2.0.0.9";
+            Logger.Info("Version " + CommonSettings.VERSION);
+            this.versionLbl.Text = CommonSettings.VERSION;
 
 
             //show first tab
@@ -276,7 +276,7 @@ namespace MPstandbyHandlerGui
                 // example, after moving the third job up, it gets Order 1 and the job it passed
                 // gets Order 2. This runs on every selection change, so the Order values follow
                 // the last move before Save writes them.
-                job.GetProperty("Order").Value = currentJobListBox.Items.IndexOf(job);
+                job.GetProperty(Job.ORDER_KEY).Value = currentJobListBox.Items.IndexOf(job);
             }
         }
 
@@ -428,7 +428,6 @@ namespace MPstandbyHandlerGui
                 return;
             }
 
-            Job currenJob = (Job)selected;
             // Removing the selected item changes the selection and so raises SelectedIndexChanged.
             currentJobListBox.Items.RemoveAt(currentJobListBox.SelectedIndex);
         }

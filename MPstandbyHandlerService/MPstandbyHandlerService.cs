@@ -193,13 +193,13 @@ namespace MPstandbyHandlerService
             new FileLogHandler(CommonSettings.AppDataPath + "\\" + LOGFILENAME);
             new ErrorFileLogHandler(CommonSettings.AppDataPath + "\\" + ERROR_LOGFILENAME);
             Logger.ReportLevel = CommonSettings.LogLevel;
-            Logger.Info("Version 2.0.0.9");
+            Logger.Info("Version " + CommonSettings.VERSION);
             ServiceName = SERVICE_NAME;
             EventLog.Log = "Application";
             try
             {
                 EventLog.WriteEntry("Logging to " + CommonSettings.AppDataPath + "\\" + LOGFILENAME);
-                EventLog.WriteEntry("Loading jobs from: " + CommonSettings.AppDataPath + "\\" + "Jobs");
+                EventLog.WriteEntry("Loading jobs from: " + CommonSettings.AppDataPath + Job.JOBS_PATH);
             }
             // Will fail when non-admin tries to start service the first time
             catch (Exception ex)
